@@ -72,17 +72,17 @@ public partial class RMScript : RandomMap
 
 		// trigger for main player age up
 		CreateTrigger("Force_Age_3_P" + _mainPlayerId, true, true, false, 3, false, false);
-		// Status 2 (Active) grants each age tech directly, so ages 1 to 3 are applied in order
+		// The Active status grants each age tech directly, so ages 1 to 3 are applied in order
 		// without research; the coop block below repeats this for _coopPlayerId.
-		TriggerEffect_SetTechStatus(_mainPlayerId, UtilsCH_GetAgeTechID(_mainPlayerId, 1), 2); // Obtainable(1), Active(2)
-		TriggerEffect_SetTechStatus(_mainPlayerId, UtilsCH_GetAgeTechID(_mainPlayerId, 2), 2); // Obtainable(1), Active(2)
-		TriggerEffect_SetTechStatus(_mainPlayerId, UtilsCH_GetAgeTechID(_mainPlayerId, 3), 2); // Obtainable(1), Active(2)
+		TriggerEffect_SetTechStatus(_mainPlayerId, UtilsCH_GetAgeTechID(_mainPlayerId, 1), m_TechStatusActive);
+		TriggerEffect_SetTechStatus(_mainPlayerId, UtilsCH_GetAgeTechID(_mainPlayerId, 2), m_TechStatusActive);
+		TriggerEffect_SetTechStatus(_mainPlayerId, UtilsCH_GetAgeTechID(_mainPlayerId, 3), m_TechStatusActive);
 
 		// trigger for Coop player age up
 		CreateTrigger("Force_Age_3_P" + _coopPlayerId, true, true, false, 3, false, false);
-		TriggerEffect_SetTechStatus(_coopPlayerId, UtilsCH_GetAgeTechID(_coopPlayerId, 1), 2); // Obtainable(1), Active(2)
-		TriggerEffect_SetTechStatus(_coopPlayerId, UtilsCH_GetAgeTechID(_coopPlayerId, 2), 2); // Obtainable(1), Active(2)
-		TriggerEffect_SetTechStatus(_coopPlayerId, UtilsCH_GetAgeTechID(_coopPlayerId, 3), 2); // Obtainable(1), Active(2)
+		TriggerEffect_SetTechStatus(_coopPlayerId, UtilsCH_GetAgeTechID(_coopPlayerId, 1), m_TechStatusActive);
+		TriggerEffect_SetTechStatus(_coopPlayerId, UtilsCH_GetAgeTechID(_coopPlayerId, 2), m_TechStatusActive);
+		TriggerEffect_SetTechStatus(_coopPlayerId, UtilsCH_GetAgeTechID(_coopPlayerId, 3), m_TechStatusActive);
 
 	}
 
@@ -106,9 +106,6 @@ private string m_PopupTextResourceBonus = "{61954}";
 
 private int m_CurrentCTTriggerIndex = 1001;
 private int m_CurrentCHTriggerIndex = 1001;
-/// <summary>
-/// Matches the status value 2 used in the literal age-up calls above.
-/// </summary>
 private int m_TechStatusActive = 2; // Obtainable:1, Active:2
 private int m_TechStatusObtainable = 1;
 private int[] m_TechData_Start =

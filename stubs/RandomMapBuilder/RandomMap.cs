@@ -75,8 +75,7 @@ namespace RandomMapBuilder
 		/// </summary>
 		public int GetTechStatus(int playerId, int techId)
 		{
-			int status;
-			return _techStatus.TryGetValue((playerId, techId), out status) ? status : 0;
+			return _techStatus.GetValueOrDefault((playerId, techId));
 		}
 
 		public void SetTechStatus(int playerId, int techId, int status)
